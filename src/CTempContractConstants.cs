@@ -58,6 +58,7 @@ namespace VisionProtectionContract
         #endregion
 
         private static CTempContractConstants _contractConstants;
+        private static readonly object _contractConstantsLock = new object();
         /// <summary>
         /// Provides access to the one instance of this class
         /// </summary>
@@ -67,50 +68,53 @@ namespace VisionProtectionContract
             {
                 // The values are filled once, on first access. The private setters mean nothing
                 // outside this class can change them afterwards.
-                if (_contractConstants == null)
+                lock (_contractConstantsLock)
                 {
-                    _contractConstants = new CTempContractConstants();
+                    if (_contractConstants == null)
+                    {
+                        _contractConstants = new CTempContractConstants();
 
-                    _contractConstants.ContractName = "SystemManagement.VisionProtection";
-                    _contractConstants.ContractVersion = "1.0.0.0";
+                        _contractConstants.ContractName = "SystemManagement.VisionProtection";
+                        _contractConstants.ContractVersion = "1.0.0.0";
 
-                    // Command names are plain strings. A change here must be matched wherever the
-                    // contract is consumed.
-                    _contractConstants.CommandNameGetCapability = "Get-Capability";
-                    _contractConstants.CommandNameGetSettings = "Get-CTempSettings";
-                    _contractConstants.CommandNameSetSettings = "Set-CTempSettings";
-                    _contractConstants.CommandNameGetSettingsOnSystemChange = "Get-CTempSettingsOnSystemChange";
-                    _contractConstants.CommandNameGetCallBack = "Get-CallBack";
+                        // Command names are plain strings. A change here must be matched wherever the
+                        // contract is consumed.
+                        _contractConstants.CommandNameGetCapability = "Get-Capability";
+                        _contractConstants.CommandNameGetSettings = "Get-CTempSettings";
+                        _contractConstants.CommandNameSetSettings = "Set-CTempSettings";
+                        _contractConstants.CommandNameGetSettingsOnSystemChange = "Get-CTempSettingsOnSystemChange";
+                        _contractConstants.CommandNameGetCallBack = "Get-CallBack";
 
-                    // DataTypeCapabilityResponse equals the CapabilityResponse class name, so keep
-                    // the two aligned if either is renamed.
-                    _contractConstants.DataTypeCapabilityResponse = "CapabilityResponse";
-                    _contractConstants.DataTypeCTempRequest = "CTempSettingsRequest";
-                    _contractConstants.DataTypeCTempResponse = "CTempSettingsResponse";
+                        // DataTypeCapabilityResponse equals the CapabilityResponse class name, so keep
+                        // the two aligned if either is renamed.
+                        _contractConstants.DataTypeCapabilityResponse = "CapabilityResponse";
+                        _contractConstants.DataTypeCTempRequest = "CTempSettingsRequest";
+                        _contractConstants.DataTypeCTempResponse = "CTempSettingsResponse";
 
 
-                    // Every Var property is assigned exactly once below. A property added to the
-                    // class but not assigned here stays null.
-                    _contractConstants.VarIsScheduled = "IsScheduled";
-                    _contractConstants.VarIsOneTime = "IsOneTime";
-                    _contractConstants.VarStartTime = "StartTime";
-                    _contractConstants.VarEndTime = "EndTime";
-                    _contractConstants.VarNighttimeKelvin = "NighttimeKelvin";
-                    _contractConstants.VarFeatureSupported = "FeatureSupported";
-                    _contractConstants.VarErrorCode = "ErrorCode";
-                    _contractConstants.VarInitialRGB = "InitialRGB";
-                    _contractConstants.VarInitialCT = "InitialCT";
-                    _contractConstants.VarToastNum = "ToastNum";
-                    _contractConstants.VarEnabledDay = "EnabledDay";
-                    _contractConstants.VarMetricsDay = "MetricsDay";
-                    _contractConstants.VarMetricsNight = "MetricsNight";
-                    _contractConstants.VarDuration = "Duration";
-                    _contractConstants.VarUserActionforOneTime = "UserActionforOneTime";
-                    _contractConstants.VardtEnd = "dtEnd";
-                    _contractConstants.VardtStart = "dtStart";
-                    _contractConstants.VardtInit = "dtInit";
-                    _contractConstants.VarTotalNum = "TotalNum";
+                        // Every Var property is assigned exactly once below. A property added to the
+                        // class but not assigned here stays null.
+                        _contractConstants.VarIsScheduled = "IsScheduled";
+                        _contractConstants.VarIsOneTime = "IsOneTime";
+                        _contractConstants.VarStartTime = "StartTime";
+                        _contractConstants.VarEndTime = "EndTime";
+                        _contractConstants.VarNighttimeKelvin = "NighttimeKelvin";
+                        _contractConstants.VarFeatureSupported = "FeatureSupported";
+                        _contractConstants.VarErrorCode = "ErrorCode";
+                        _contractConstants.VarInitialRGB = "InitialRGB";
+                        _contractConstants.VarInitialCT = "InitialCT";
+                        _contractConstants.VarToastNum = "ToastNum";
+                        _contractConstants.VarEnabledDay = "EnabledDay";
+                        _contractConstants.VarMetricsDay = "MetricsDay";
+                        _contractConstants.VarMetricsNight = "MetricsNight";
+                        _contractConstants.VarDuration = "Duration";
+                        _contractConstants.VarUserActionforOneTime = "UserActionforOneTime";
+                        _contractConstants.VardtEnd = "dtEnd";
+                        _contractConstants.VardtStart = "dtStart";
+                        _contractConstants.VardtInit = "dtInit";
+                        _contractConstants.VarTotalNum = "TotalNum";
 
+                    }
                 }
 
                 return _contractConstants;

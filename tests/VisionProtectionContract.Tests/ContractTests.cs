@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using Xunit;
@@ -29,6 +31,30 @@ namespace VisionProtectionContract.Tests
             Assert.All(typeof(CTempContractConstants).GetProperties().Where(p => p.PropertyType == typeof(string)),
                 p => Assert.NotNull(p.GetValue(constants)));
             Assert.Equal(nameof(CapabilityResponse), constants.DataTypeCapabilityResponse);
+        }
+
+        [Fact]
+        public void GetIsFilledBeforeOtherThreadsSeeIt()
+        {
+            var field = typeof(CTempContractConstants).GetField("_contractConstants", BindingFlags.NonPublic | BindingFlags.Static);
+            var start = new Barrier(2, b => field.SetValue(null, null));
+            bool sawNull = false, otherSawNull = false;
+            var other = new Thread(() =>
+            {
+                for (var i = 0; i < 100000; i++)
+                {
+                    start.SignalAndWait();
+                    otherSawNull |= CTempContractConstants.Get.VarTotalNum == null;
+                }
+            });
+            other.Start();
+            for (var i = 0; i < 100000; i++)
+            {
+                start.SignalAndWait();
+                sawNull |= CTempContractConstants.Get.VarTotalNum == null;
+            }
+            other.Join();
+            Assert.False(sawNull || otherSawNull);
         }
 
         [Fact]
